@@ -1,16 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// The order of these values must match BulletDic, because a shot uses BulletDic[(int)type].
-/// </summary>
-public enum BulletType
-{
-    ThrowThing,
-    BigBullet,
-    HPBullet,
-    TraceBullet,
-    FatBullet,
-}
 public class Throw_logic_manager2 : MonoBehaviour
 {
     public float speed = 1.5f;
