@@ -31,7 +31,7 @@ public class LibraryTests
         var packed = new PackingData(3, 2, Grid());
         Assert.True(packed.SameWith(new PackingData(3, 2, Grid())));
         Color[] other = Grid();
-        other[4] = Grey(1);
+        other[1] = Grey(1);
         Assert.False(packed.SameWith(new PackingData(3, 2, other)));
         Assert.False(packed.SameWith(new PackingData(2, 3, Grid())));
     }

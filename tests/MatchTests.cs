@@ -117,7 +117,6 @@ public class MatchTests : EngineTest
         var body = player.gameObject.AddComponent<Rigidbody>();
         player.gameObject.AddComponent<Collider>();
         player.gameObject.AddComponent<player1Rotation>();
-        var other = Make<player2Rotation>("Player2");
         Tap(KeyCode.A);
         Assert.Equal((-0.2f, 180f), (Round(player.transform.position.x), Round(player.transform.eulerAngles.y)));
         Tap(KeyCode.D);
@@ -130,6 +129,7 @@ public class MatchTests : EngineTest
         Engine.Step(1);
         Tap(KeyCode.W);
         Assert.Equal(16f, body.velocity.y);
+        var other = Make<player2Rotation>("Player2");
         Tap(KeyCode.LeftArrow);
         Assert.Equal(180f, Round(other.transform.eulerAngles.y));
         Tap(KeyCode.RightArrow);
