@@ -19,7 +19,7 @@ public class UI_button_manager : MonoBehaviour
     public GameObject b3;
     public GameObject b4;
     /// <summary>
-    /// 1 while player 1 is choosing, 2 once player 2 is choosing.
+    /// 1 while player 1 is choosing, 2 once player 2 is choosing, 3 once both have chosen.
     /// </summary>
     int flag=1;
 
@@ -36,8 +36,9 @@ public class UI_button_manager : MonoBehaviour
             GameData.player1Choose = 1;
             flag = 2;
         }
-        else
+        else if (flag == 2)
         {
+            flag = 3;
             b1.GetComponent<Button>().enabled = false;
             gameobject1.SetActive(true);
             gameobject1.GetComponentsInChildren<SpriteRenderer>()[1].enabled = true;
@@ -58,8 +59,9 @@ public class UI_button_manager : MonoBehaviour
             GameData.player1Choose = 2;
             flag = 2;
         }
-        else
+        else if (flag == 2)
         {
+            flag = 3;
             b2.GetComponent<Button>().enabled = false;
             gameobject2.SetActive(true);
             gameobject2.GetComponentsInChildren<SpriteRenderer>()[1].enabled = true;
@@ -79,8 +81,9 @@ public class UI_button_manager : MonoBehaviour
             GameData.player1Choose = 3;
             flag = 2;
         }
-        else
+        else if (flag == 2)
         {
+            flag = 3;
             b3.GetComponent<Button>().enabled = false;
             gameobject3.SetActive(true);
             gameobject3.GetComponentsInChildren<SpriteRenderer>()[1].enabled = true;
@@ -100,8 +103,9 @@ public class UI_button_manager : MonoBehaviour
             GameData.player1Choose = 4;
             flag = 2;
         }
-        else
+        else if (flag == 2)
         {
+            flag = 3;
             b4.GetComponent<Button>().enabled = false;
             gameobject4.SetActive(true);
             gameobject4.GetComponentsInChildren<SpriteRenderer>()[1].enabled = true;

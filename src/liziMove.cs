@@ -34,9 +34,9 @@ public class liziMove : MonoBehaviour
     // Update is called once per frame
     void LateUpdate()
     {
-        // Keeps firing every frame while in range, so the gravity stop and the AimedByBullet
-        // coroutine start again each frame.
-        if(Vector3.Distance(this.transform.position,enemy.transform.position)<distance)
+        // Fires once, on the first frame in range: the gravity stop and one AimedByBullet
+        // coroutine.
+        if(!isMagnet&&Vector3.Distance(this.transform.position,enemy.transform.position)<distance)
         {
             isMagnet=true;
             // Stops the gravity arc so only MoveTowards moves the projectile from here on.

@@ -279,6 +279,8 @@ public class MatchTests : EngineTest
         float before = Vector3.Distance(logic.transform.position, target);
         Engine.Step(1);
         Assert.Equal(before - 0.2f, Vector3.Distance(logic.transform.position, target), 4);
+        Engine.Step(25);
+        Assert.False(right.aimed.activeSelf);
     }
 
     [Fact]
