@@ -26,8 +26,7 @@ public class HeroColtrol : MonoBehaviour
         // be missed.
         if (Input.GetKeyDown(KeyCode.Space))//跳跃
         {
-            var velocity = HeroRd.velocity;
-            if (velocity.y.Equals(0))
+            if (HeroRd.velocity.y.Equals(0))
             {
                 HeroRd.velocity = new Vector2(HeroRd.velocity.x, JumpHeight);
             }

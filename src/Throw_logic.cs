@@ -152,7 +152,7 @@ public class Throw_logic : MonoBehaviour
                     GameData.player2FatValue= Mathf.Max(GameData.player2FatValue - 2, 0);
                     break;
                 case BulletType.HPBullet:
-                    GameData.player2FatValue= Mathf.Min(GameData.player2FatValue + 1, 5);;
+                    GameData.player2FatValue= Mathf.Min(GameData.player2FatValue + 1, 5);
                     StartCoroutine(other.GetComponent<CharactorB>().HitedRecover());
                     break;
                 case BulletType.TraceBullet:
